@@ -402,7 +402,7 @@ namespace UnityEngine
 	{
 		public float speed = 3.5f;
 		public bool updateRotation = true;
-		public bool stopped;
+		internal bool stopped;
 		internal Vector3? destination;
 
 		public bool SetDestination (Vector3 target)
