@@ -53,13 +53,14 @@ public static class Host
 		case null:
 			return;
 		case "click":
-			var script = Engine.objects.SelectMany (g => g.GetComponents<MonoBehaviour> ())
-				.FirstOrDefault (s => s.GetType ().GetMethod (words [1], BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly, Type.EmptyTypes) != null);
-			if (script == null) {
+			var button = Engine.objects.SelectMany (g => g.GetComponents<MonoBehaviour> ())
+				.Select (s => (script: s, method: s.GetType ().GetMethod (words [1], BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly, Type.EmptyTypes)))
+				.FirstOrDefault (b => b.method != null);
+			if (button.method == null) {
 				Console.WriteLine ("no button " + words [1]);
 				return;
 			}
-			script.GetType ().GetMethod (words [1], Type.EmptyTypes).Invoke (script, null);
+			button.method.Invoke (button.script, null);
 			break;
 		case "key":
 			KeyCode key;
