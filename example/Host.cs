@@ -61,6 +61,10 @@ public static class Host
 				return;
 			}
 			button.method.Invoke (button.script, null);
+			// As in Unity, the level that a button loads replaces the scene before the next frame.
+			if (Engine.pending != null) {
+				Engine.Load (Engine.pending);
+			}
 			break;
 		case "key":
 			KeyCode key;

@@ -564,7 +564,7 @@ namespace UnityEngine
 		internal static List<Invocation> invokes = new List<Invocation> ();
 		internal static double time;
 		internal static KeyCode? key;
-		internal static string pending;
+		public static string pending;
 
 		public static void Press (KeyCode pressed)
 		{

@@ -131,7 +131,7 @@ public class HuntingTests : GameTest
 	}
 
 	[Fact]
-	public void MainMenuButtonsAndEscapeAfterAFailResetTheKills ()
+	public void MainMenuButtonsAfterAClearAndEscapeAfterAFailResetTheKillsAndTime ()
 	{
 		foreach (var command in new[] { "click MainMenuButton", "click MainMenuButton1", "key escape" }) {
 			Hunt (1);
@@ -139,10 +139,14 @@ public class HuntingTests : GameTest
 			if (command == "key escape") {
 				Part<Image> ("FuelFull").fillAmount = 0;
 				Run ("wait 0.02");
+			} else {
+				AS_Bullet.countKilledDino = 5;
+				Run ("wait 2.4");
 			}
 			Run (command);
 			Assert.Equal ("Main Menu", Application.loadedLevelName);
 			Assert.Equal (0, AS_Bullet.countKilledDino);
+			Assert.Equal (1, Time.timeScale);
 		}
 	}
 
@@ -159,13 +163,16 @@ public class HuntingTests : GameTest
 	}
 
 	[Fact]
-	public void NextLevelWalksTheChainOfScenes ()
+	public void NextLevelAfterAClearWalksTheChainOfScenes ()
 	{
 		Hunt (1);
 		for (int level = 2; level <= 5; level++) {
-			Run ("click nextLevelButton");
+			AS_Bullet.countKilledDino = 15;
+			Run ("wait 2.4", "click nextLevelButton");
 			Assert.Equal (huntScenes [level - 1], Application.loadedLevelName);
 			Assert.Equal (level, PlayerPrefs.GetInt ("level"));
+			Assert.Equal ("clear", PlayerPrefs.GetString ("level" + (level - 1)));
+			Assert.Equal ("", PlayerPrefs.GetString ("level" + level));
 		}
 	}
 
