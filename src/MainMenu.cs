@@ -243,6 +243,7 @@ public class MainMenu : MonoBehaviour
 		Time.timeScale = 1;
 		mainMenuPanel.SetActive (true);
 		titleImage.SetActive (true);
+		escape = false;
 		soundBool = true;
 	}
 
@@ -254,6 +255,7 @@ public class MainMenu : MonoBehaviour
 		soundPanel.SetActive (false);
 		mainMenuPanel.SetActive (true);
 		titleImage.SetActive (true);
+		tools = false;
 	}
 
 	public void safariGame ()

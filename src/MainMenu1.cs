@@ -262,6 +262,7 @@ public class MainMenu1 : MonoBehaviour
 								Time.timeScale = 1;
 								mainMenuPanel.SetActive (true);
 								titleImage.SetActive (true);
+								escape = false;
 								soundBool = true;
 				}
 		
@@ -273,6 +274,7 @@ public class MainMenu1 : MonoBehaviour
 								soundPanel.SetActive (false);
 								mainMenuPanel.SetActive (true);
 								titleImage.SetActive (true);
+								tools = false;
 				}
 		
 				public void safariGame ()

@@ -174,7 +174,7 @@ public class Settings : MonoBehaviour
 
 			if (!isPaused) {
 				PauseButton ();
-			} else {
+			} else if (!levelCompletedPanel.activeSelf) {
 				ResumeButton ();
 			}
 			print ("inside escape");
@@ -348,6 +348,7 @@ public class Settings : MonoBehaviour
 		gamePlayPanel.SetActive (false);
 		levelCompletedPanel.SetActive (true);
 		jeep.GetComponent<AudioSource> ().enabled = false;
+		levelCompletedAudio.GetComponent<AudioSource> ().ignoreListenerPause = true;
 		levelCompletedAudio.GetComponent<AudioSource> ().enabled = true;
 		if (PlayerPrefs.GetInt ("level") == 1) {
 			

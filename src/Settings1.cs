@@ -151,7 +151,7 @@ public void stagSound ()
 						{
 								PauseButton ();
 						}
-						else
+						else if (!levelCompletedPanel.activeSelf)
 						{
 								ResumeButton ();
 						}
@@ -308,6 +308,7 @@ public void stagSound ()
 				gamePlayPanel.SetActive (false);
 				levelCompletedPanel.SetActive (true);
 				jeep.GetComponent<AudioSource> ().enabled = false;
+				levelCompletedAudio.GetComponent<AudioSource> ().ignoreListenerPause = true;
 				levelCompletedAudio.GetComponent<AudioSource> ().enabled = true;
 
 

@@ -48,7 +48,7 @@ public class Shop1 : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		cash = PlayerPrefs.GetInt ("Cash");
-		if (PlayerPrefs.GetInt ("Cash") == 0) {
+		if (!PlayerPrefs.HasKey ("Cash")) {
 			cash = 1500;
 		}
 
@@ -241,6 +241,11 @@ public class Shop1 : MonoBehaviour {
 		gun4 = false;
 		gun5 = false;
 		gun6 = false;
+		BuyPanel2.SetActive(false);
+		BuyPanel3.SetActive(false);
+		BuyPanel4.SetActive(false);
+		BuyPanel5.SetActive(false);
+		BuyPanel6.SetActive(false);
 		Rifle1.SetActive (true);
 		Rifle2.SetActive (false);
 		Rifle3.SetActive (false);

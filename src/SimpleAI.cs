@@ -136,8 +136,11 @@ public class SimpleAI : MonoBehaviour {
 				attackSound1.gameObject.SetActive(true);
 				GetComponent<Animation>()[attackAnim.name].layer = 11;
 				GetComponent<Animation>().CrossFade(attackAnim.name, 0.2f, PlayMode.StopAll);
-				Invoke("BlinkTex",1f);
-				Invoke("startAttack",2.5f);
+				if(!IsInvoking ("startAttack"))
+				{
+					Invoke("BlinkTex",1f);
+					Invoke("startAttack",2.5f);
+				}
 				
 			}
 

@@ -127,6 +127,11 @@ namespace UnityEngine
 			Engine.invokes.Add (new Engine.Invocation { script = this, method = methodName, due = Engine.time + time, rate = repeatRate });
 		}
 
+		public bool IsInvoking (string methodName)
+		{
+			return Engine.invokes.Exists (i => i.script == this && i.method == methodName);
+		}
+
 		public static void print (object message)
 		{
 			Debug.Log (message);
@@ -324,6 +329,7 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public bool isPlaying;
+		public bool ignoreListenerPause;
 		// One-shot clips played, such as a button's click.
 		public int oneShots;
 
@@ -484,6 +490,11 @@ namespace UnityEngine
 		{
 			object value;
 			return all.TryGetValue (key, out value) && value is string ? (string)value : "";
+		}
+
+		public static bool HasKey (string key)
+		{
+			return all.ContainsKey (key);
 		}
 
 		public static int GetInt (string key)

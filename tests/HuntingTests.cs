@@ -79,7 +79,8 @@ public class HuntingTests : GameTest
 		Assert.False (Part<AudioSource> ("jeep").enabled);
 		Assert.True (Part<AudioSource> ("levelCompletedAudio").enabled);
 		Assert.Equal ("clear", PlayerPrefs.GetString ("level1"));
-		Assert.Contains ("Ad showUnityHeyzappVideo", Printed);
+		Run ("key escape", "wait 1");
+		Assert.Single (Lines ("Ad"), "Ad showUnityHeyzappVideo");
 	}
 
 	[Fact]

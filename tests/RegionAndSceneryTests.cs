@@ -93,6 +93,7 @@ public class RegionAndSceneryTests : GameTest
 		Assert.False (Settings.over);
 		Run ("wait 1.5");
 		Assert.True (Settings.over);
+		Assert.False (SimpleAI.showTex);
 		Assert.False (Shown ("attackSound1"));
 	}
 
