@@ -32,8 +32,7 @@ public class MainMenu1 : MonoBehaviour
 				{
 								quitPanel.SetActive (false);
 								soundPanel.SetActive (false);
-								// -1 keeps the screen from sleeping while this scene runs.
-								Screen.sleepTimeout = -1;
+								Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		
 								// Restores running time and unpaused audio in case they were left
 								// stopped. The title stays hidden on this path.

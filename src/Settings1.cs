@@ -37,7 +37,7 @@ public class Settings1 : MonoBehaviour
 		// over is static, so it must be reset here or a previous game-over would keep Escape
 		// jumping to the menu.
 		over = false;
-			Screen.sleepTimeout = -1;
+			Screen.sleepTimeout = SleepTimeout.NeverSleep;
 				
 				levelCompletedPanel.SetActive (false);
 		InvokeRepeating("stagSound", 1f, 3f);
@@ -116,7 +116,7 @@ public class Settings1 : MonoBehaviour
 			waitTime = 30f;
 				Time.timeScale = 1;
 				isPaused = false;
-				Screen.sleepTimeout = -1;
+				Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
       	        AudioListener.pause = false;
 				// Unlike the menu, an unset sound key mutes here, because volume is 1 only for the
